@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using TalviRen.Extensions;
-using TalviRen.Platform;
 using PXPLib;
 using TalviRen.Forms;
 using ZedGraph;
