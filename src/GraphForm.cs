@@ -423,7 +423,10 @@ namespace PXPLibWF
 
             // FindNearestObject returns the curve hit and the point's index within it, which is
             // the key used in the index maps.
-            graph.GraphPane.FindNearestObject(new PointF(e.X, e.Y), this.CreateGraphics(), out obj, out index);
+            using (Graphics g = this.CreateGraphics())
+            {
+                graph.GraphPane.FindNearestObject(new PointF(e.X, e.Y), g, out obj, out index);
+            }
 
             if (obj != null && obj is LineItem)
             {
@@ -453,7 +456,10 @@ namespace PXPLibWF
             object obj;
             int index;
 
-            graph.GraphPane.FindNearestObject(new PointF(e.X, e.Y), this.CreateGraphics(), out obj, out index);
+            using (Graphics g = this.CreateGraphics())
+            {
+                graph.GraphPane.FindNearestObject(new PointF(e.X, e.Y), g, out obj, out index);
+            }
 
             if (obj != null && obj is LineItem)
             {
